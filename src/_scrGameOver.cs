@@ -1,0 +1,46 @@
+using UnityEngine;
+
+public class _scrGameOver : MonoBehaviour
+{
+    SpriteRenderer SPR;
+    public static float gameOver;
+    public static float gameOverA;
+    byte alpha;
+
+    void Start()
+    {
+        SPR = GetComponent<SpriteRenderer>();
+    }
+
+    /// <summary>
+    /// gameOver counts fixed steps once it is set above 0; overlay alpha climbs by 5 and then holds
+    /// at 255.
+    /// </summary>
+    void FixedUpdate()
+    {
+        if (gameOver > 0)
+        {
+            gameOver++;
+            if (gameOverA < 250)
+            {
+                gameOverA += 5;
+            }
+            else
+            {
+                gameOverA = 255;
+            }
+        }
+        else
+        {
+            // Pressing G starts the game-over sequence.
+            if (Input.GetKeyDown(KeyCode.G))
+            {
+                gameOver = 1;
+            }
+        }
+        // gameOverA stays within 0 to 255, so the byte cast keeps the value.
+        alpha = (byte)(gameOverA * 1 % 256);
+
+        SPR.color = new Color32(255, 255, 255, alpha);
+    }
+}
