@@ -2,15 +2,11 @@ using UnityEngine;
 
 public class _scrBiomeUmidade : MonoBehaviour
 {
-    /// <summary>
-    /// This is the 3D trigger callback, so it runs only for 3D colliders, not the 2D ones used
-    /// elsewhere.
-    /// </summary>
-    void OnTriggerStay(Collider other)
+    void OnTriggerStay2D(Collider2D other)
     {
         if (other.gameObject.tag == "_tagBiome")
         {
-            float UMIDADE = gameObject.GetComponent<_scrBiome>().Umidade;
+            float UMIDADE = other.gameObject.GetComponent<_scrBiome>().Umidade;
 
             gameObject.transform.localScale = new Vector2(UMIDADE, 1);
         }

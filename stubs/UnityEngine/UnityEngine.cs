@@ -130,10 +130,6 @@ namespace UnityEngine
     {
     }
 
-    public class Collider : Component
-    {
-    }
-
     public class Sprite : Object
     {
     }
