@@ -34,6 +34,6 @@ public class _scrFire : MonoBehaviour
             pivoXB = 1;
         }
 
-        transform.position = new Vector2(transform.position.x + pivoX, transform.position.y);
+        transform.position = new Vector2(startX + pivoX, transform.position.y);
     }
 }

@@ -26,7 +26,7 @@ public class _scrFiree : MonoBehaviour
         {
             Destroy(gameObject);
         }
-        // pivoX swings between about -0.15 and 0.15 and is added to x each step, so the flame
+        // pivoX swings between about -0.15 and 0.15 and is added to the start x, so the flame
         // wobbles around its path.
         pivoX += 0.04f * pivoXB;
         if (pivoX > 0.15f)
@@ -39,6 +39,6 @@ public class _scrFiree : MonoBehaviour
         }
         
         posY += 0.1f;
-        transform.position = new Vector2(transform.position.x + pivoX, posY);
+        transform.position = new Vector2(startX + pivoX, posY);
     }
 }

@@ -175,7 +175,10 @@ public class GameTests
         Assert.Equal(0.04f, host.Find("Flame").transform.position.x);
         Assert.Equal(0.04f, host.Find("RisingFlame").transform.position.x);
         Assert.Equal(0.1f, host.Find("RisingFlame").transform.position.y);
-        Play("29");
+        Play("6");
+        Assert.InRange(host.Find("Flame").transform.position.x, -0.85f, 0.85f);
+        Assert.InRange(host.Find("RisingFlame").transform.position.x, -0.2f, 0.2f);
+        Play("23");
         Assert.NotNull(host.Find("Flame"));
         Assert.NotNull(host.Find("RisingFlame"));
         Play("");
