@@ -30,17 +30,18 @@ public class _scrGameOver : MonoBehaviour
                 gameOverA = 255;
             }
         }
-        else
-        {
-            // Pressing G starts the game-over sequence.
-            if (Input.GetKeyDown(KeyCode.G))
-            {
-                gameOver = 1;
-            }
-        }
         // gameOverA stays within 0 to 255, so the byte cast keeps the value.
         alpha = (byte)(gameOverA * 1 % 256);
 
         SPR.color = new Color32(255, 255, 255, alpha);
+    }
+
+    void Update()
+    {
+        // Pressing G starts the game-over sequence.
+        if (gameOver <= 0 && Input.GetKeyDown(KeyCode.G))
+        {
+            gameOver = 1;
+        }
     }
 }

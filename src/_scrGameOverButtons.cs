@@ -22,7 +22,10 @@ public class _scrGameOverButtons : MonoBehaviour
         alpha = (byte)(alphaa * 1 % 256);
 
         SPR.color = new Color32(255, 255, 255, alpha);
+    }
 
+    void Update()
+    {
         // Only the first key press counts, since PressButtom must still be 0.
         if (_scrGameOver.gameOver >= 120 && PressButtom == 0)
         {

@@ -198,7 +198,7 @@ public class GameTests
         Assert.Equal(0, Renderer("Transition").color.a);
         Play("60");
         Assert.Equal(20, Renderer("GameOverButtons").color.a);
-        Play("Space", "49");
+        Play("Space", "50");
         Assert.Equal(250, Renderer("Transition").color.a);
         Play("");
         Assert.Equal("Tittle", host.Scene);
