@@ -31,7 +31,7 @@ public class _scrGameOver : MonoBehaviour
             }
         }
         // gameOverA stays within 0 to 255, so the byte cast keeps the value.
-        alpha = (byte)(gameOverA * 1 % 256);
+        alpha = (byte)(gameOverA % 256);
 
         SPR.color = new Color32(255, 255, 255, alpha);
     }

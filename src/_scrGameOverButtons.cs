@@ -19,7 +19,7 @@ public class _scrGameOverButtons : MonoBehaviour
         {
             alphaa += 5;
         }
-        alpha = (byte)(alphaa * 1 % 256);
+        alpha = (byte)(alphaa % 256);
 
         SPR.color = new Color32(255, 255, 255, alpha);
     }

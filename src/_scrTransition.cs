@@ -21,7 +21,7 @@ public class _scrTransition : MonoBehaviour
         {
             alphaa += 5;
         }
-        alpha = (byte)(alphaa * 1 % 256);
+        alpha = (byte)(alphaa % 256);
 
         SPR.color = new Color32(0, 0, 0, alpha);
 
