@@ -6,9 +6,7 @@ public class _scrBiomeUmidade : MonoBehaviour
     {
         if (other.gameObject.tag == "_tagBiome")
         {
-            float UMIDADE = other.gameObject.GetComponent<_scrBiome>().Umidade;
-
-            gameObject.transform.localScale = new Vector2(UMIDADE, 1);
+            transform.localScale = new Vector2(other.gameObject.GetComponent<_scrBiome>().Umidade, 1);
         }
     }
 }
