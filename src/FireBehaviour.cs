@@ -12,9 +12,6 @@ public class FireBehaviour : MonoBehaviour
         
     }
 
-    /// <summary>
-    /// Restart and ComeBack are not called from the code shown.
-    /// </summary>
     void Restart()
     {
         fireLife = 60f;
